@@ -1,0 +1,15 @@
+using Microsoft.Xna.Framework;
+
+namespace AGameAboutMyCat
+{
+    public class EmemyManager
+    {
+
+        public EmemyManager()
+        {
+          
+
+        }
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace AGameAboutMyCat
+{
+        public enum eePOStates
+        {
+            OnGround = 0,
+            InAir = 1
+        }
+}

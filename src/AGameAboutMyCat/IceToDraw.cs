@@ -1,0 +1,8 @@
+namespace AGameAboutMyCat
+{
+        public enum eeIceToDraw
+        {
+            rainbow = 0,
+            blue = 1,
+        }
+}

@@ -1,0 +1,8 @@
+namespace AGameAboutMyCat
+{
+        public enum eeMenuBeforeTrack
+        {
+            HowToPlayANDControls = 0,
+            TrackSelect = 1
+        }
+}

@@ -1,0 +1,7 @@
+namespace AGameAboutMyCat
+{
+        public enum eeMenus
+        {
+            Main = 0
+        }
+}

@@ -272,7 +272,7 @@ namespace AGameAboutMyCat{
                 if (inputManager.APressed == true)
                 {
                     inputManager.APressed = false;
-                    gameManager.currentGameState = 5;
+                    gameManager.currentGameState = 4;
                 }
             }
             

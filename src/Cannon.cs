@@ -13,12 +13,12 @@ namespace AGameAboutMyCat
         {
             if (inputManager.upPressedPlayer && currentRot > maxUP)
             {
-                currentRot -= rotInc;
+                currentRot -= 1 / rotInc;
             }
 
             if (inputManager.downPressedPlayer && currentRot < minUP)
             {
-                currentRot += rotInc;
+                currentRot += 1 / rotInc;
             }
         }
 

@@ -2007,7 +2007,7 @@ namespace AGameAboutMyCat
                     }
                     if (yCoord < yCoord2)
                     {
-                        courseSections[num].startingOffset = yCoord2 - yCoord;
+                        courseSections[num].startingOffset = yCoord - yCoord2;
                     }
                 }
                 num++;

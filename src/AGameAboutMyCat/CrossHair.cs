@@ -365,6 +365,7 @@ namespace AGameAboutMyCat
 
             if (blurCurTime > blurInc)
             {
+                blurCurTime = 0;
                 blurPositions[blurIndex] = position;
                 blurTran[blurIndex] = 0.5f;
                 blurIndex += 1;

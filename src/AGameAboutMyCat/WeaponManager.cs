@@ -205,6 +205,7 @@ namespace AGameAboutMyCat
 
             public Weapon(int weaponType)
             {
+                this.weaponType = weaponType;
                 if (weaponType == (int)eeWeapons.SwirlGun)
                 {
                     bulletsPositions = new Vector2[200];

@@ -28,6 +28,20 @@ namespace AGameAboutMyCat.Tests
         }
 
         [Fact]
+        public void ASectionThatStartsBelowTheEndOfTheOneBeforeIsRaisedToJoinIt()
+        {
+            CourseManagerStatic.currentCourse = (int)eeCourses.HCM1;
+            var course = new CourseManager(2, (int)eeCourses.TestCourse, 120);
+            course.SetSectionFormulas(100f, 10f, 0f, -5f, 0); // climbs to about -246 at its end
+            course.SetSectionFormulas(100f, 10f, 0f, 5f, 1);  // starts at 10
+            course.SetStartingOffsets();
+            CourseSection before = course.courseSections[0], after = course.courseSections[1];
+            float end = CourseFormulasStatic.GetYCoord(before.waveLengh, before.amplitude, before.startingOffset, before.slopeDownBias, 1279f);
+            float start = CourseFormulasStatic.GetYCoord(after.waveLengh, after.amplitude, after.startingOffset, after.slopeDownBias, 0f);
+            Assert.Equal(end, start, 2);
+        }
+
+        [Fact]
         public void TheSledMovesGainsSpeedDownhillLosesItUphillAndStopsAtTheEnd()
         {
             var course = new CourseManager(100, 3, 120);

@@ -41,6 +41,26 @@ namespace AGameAboutMyCat.Tests
         }
 
         [Fact]
+        public void BeforeTheyAreEquippedEachGunMovesItsShotsByItsOwnType()
+        {
+            var fresh = new WeaponManager(); // left slot: the swirl gun, right slot: the heart gun
+            fresh.ShootWeapon(Frame, new InputManager { LBDown = true }, cat, (int)eeEquipSlots.Left);
+            Vector2 shot = fresh.weapons[(int)eeEquipSlots.Left].bulletsPositions[0];
+            fresh.UpdateBullets(Frame, (int)eeEquipSlots.Left, cat);
+            Assert.Equal(shot + new Vector2(15, 0), fresh.weapons[(int)eeEquipSlots.Left].bulletsPositions[0]);
+        }
+
+        [Fact]
+        public void UpOrDownTurnsTheCannonASmallStepBetweenStraightUpAndLevel()
+        {
+            var cannon = new Cannon();
+            cannon.RotateCannon(new InputManager { upPressedPlayer = true });
+            Assert.InRange(cannon.currentRot, CannonStatic.rotDefault - 0.1f, CannonStatic.rotDefault);
+            cannon.RotateCannon(new InputManager { downPressedPlayer = true });
+            Assert.Equal(CannonStatic.rotDefault, cannon.currentRot, 3);
+        }
+
+        [Fact]
         public void TheEyeLasersFireEveryFrameAndTheHeartsInABurstOfSixThenCool()
         {
             Shoot(26);

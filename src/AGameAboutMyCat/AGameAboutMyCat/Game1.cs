@@ -50,7 +50,7 @@ namespace AGameAboutMyCat
         CourseManager courseManager = new CourseManager(100, 3, 120);
         Vector2 iceTest = new Vector2(0, 0);
         Color colorTF = new Color(new Vector3(0.2f, 0.8f, 1f)), colorTB = new Color(new Vector3(0.05f, 0.15f, 0.6f));
-        private SignedInGamer g = Gamer.SignedInGamers[PlayerIndex.One];
+        private SignedInGamer g = null;
         int countIce = 0, countIce2 = 0;
         GameManager gameManager = new GameManager(0);
         InputManager inputManager = new InputManager();
@@ -325,7 +325,18 @@ namespace AGameAboutMyCat
 
                 // Read the data from the file.
                 XmlSerializer serializer = new XmlSerializer(typeof(SaveGameData));
-                SaveGameData data = (SaveGameData)serializer.Deserialize(stream);
+                SaveGameData data;
+                try
+                {
+                    data = (SaveGameData)serializer.Deserialize(stream);
+                }
+                catch
+                {
+                    // Close the file and the container before the caller shows the error.
+                    stream.Close();
+                    container.Dispose();
+                    throw;
+                }
 
                 CourseManagerStatic.highscores[0] = data.highScore1;
                 CourseManagerStatic.highscores[1] = data.highScore2;

@@ -10,9 +10,7 @@ namespace AGameAboutMyCat
     {
         public static bool ResgionRegion(float AoriginX, float AoriginY, float AsizeX, float AsizeY, float BoriginX, float BoriginY, float BsizeX, float BsizeY)
         {
-            bool temp = false;
-
-            return temp;
+            return false;
         }
 
         public static bool CircleCircle(float X1, float Y1, float R1, float X2, float Y2, float R2)
@@ -29,21 +27,15 @@ namespace AGameAboutMyCat
 
         public static float DistanceFromCenterXY(float X1, float Y1, float X2, float Y2)
         {
-            float distance = 0f;
-
             float xDist = X1 - X2;
             float yDist = Y1 - Y2;
 
-            distance = (float)Math.Sqrt((xDist * xDist) + (yDist * yDist));
-
-            return distance;
+            return (float)Math.Sqrt((xDist * xDist) + (yDist * yDist));
         }
 
         public static bool PointRegion(float PX, float PY, float RX, float RY)
         {
-            bool temp = false;
-
-            return temp;
+            return false;
         }
     }
 }

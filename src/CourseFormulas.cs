@@ -22,20 +22,12 @@ namespace AGameAboutMyCat
 
             public static int GetCourseSectionIndex()
             {
-                int returnValue = 0;
-
-                returnValue = Math.Abs((int)(InputManagerStatic.GetFinalOffset().X / 1280f));
-
-                return returnValue;
+                return Math.Abs((int)(InputManagerStatic.GetFinalOffset().X / 1280f));
             }
 
             public static float GetXCoord(float currentIndex, float currentOffset)
             {
-                float returnValue = 0;
-
-                returnValue = currentIndex + currentOffset;
-
-                return returnValue;
+                return currentIndex + currentOffset;
             }
 
 

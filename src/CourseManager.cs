@@ -1990,8 +1990,7 @@ namespace AGameAboutMyCat
         public void SetStartingOffsets()
         {
             int num = 0;
-            CourseSection[] array = courseSections;
-            foreach (CourseSection t in array)
+            foreach (CourseSection t in courseSections)
             {
                 if (num > 0)
                 {

@@ -162,7 +162,7 @@ namespace AGameAboutMyCat
             {
                 inputManager.leftPressed = true;
             }
-            inputManager.UpdateLeftStickLastMoved((float)gameTime);
+            inputManager.UpdateLeftStickLastMoved(gameTime);
             if (currGamePadState.ThumbSticks.Left.Y > inputManager.leftStickDeadZone && inputManager.CompareLeftStickDelay(inputManager.leftStickUpLastMoved) == true)
             {
                 inputManager.upPressed = true;
@@ -647,7 +647,7 @@ namespace AGameAboutMyCat
                     }
                     foreach (Vector2 op in catManager.blurPositions)
                     {
-                        float iI = ((float)i) / ((float)CatManagerStatic.numBlur);
+                        float iI = ((float)i) / CatManagerStatic.numBlur;
                         spriteBatch.Draw(texToys[GameManagerStatic.toy2Draw], new Rectangle((int)(catManager.blurPositions[i].X), (int)(catManager.blurPositions[i].Y)
                         , ctToy2DrawToyWH, ctToy2DrawToyWH2), Color.Lerp(Color.White, Color.Transparent, catManager.blurTran[i]));
                         i += 1;
@@ -939,7 +939,6 @@ namespace AGameAboutMyCat
                 }
 
                 int texScoreWidthLt = 350;
-                bool autotInking = false;
                 spriteBatch.Draw(texMedals[2], new Rectangle(1280 - texScoreWidthLt + 20, 87, 25, 25), Color.White);
                 spriteBatch.DrawString(spriteFontBig, medalg.ToString("0,0"), new Vector2(1280 - texScoreWidthLt + 50 + 1, 78), Color.DarkGray);
                 spriteBatch.DrawString(spriteFontBig, medalg.ToString("0,0"), new Vector2(1280 - texScoreWidthLt + 50, 77), Color.LightBlue);

@@ -12,11 +12,7 @@ namespace AGameAboutMyCat
 
         public static Vector2 GetFinalOffset()
         {
-            Vector2 final = Vector2.Zero;
-
-            final = globalStartingOffset + globalCurrentOffset;
-
-            return final;
+            return globalStartingOffset + globalCurrentOffset;
         }
     }
 }

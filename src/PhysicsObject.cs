@@ -472,8 +472,7 @@ namespace AGameAboutMyCat
             {
                 spriteLocations[currentSprite] = new Vector2(-30 + ran.Next(0, 25), 40 + ran.Next(0, 10));
 
-                var temp = currentDrawRotaion;
-                spriteVelocity[currentSprite] = new Vector2(-5 + ran.Next(0, 3), -7 + ran.Next(0, 3) - (temp * 4f) - (speedCurrent / 10f));
+                spriteVelocity[currentSprite] = new Vector2(-5 + ran.Next(0, 3), -7 + ran.Next(0, 3) - (currentDrawRotaion * 4f) - (speedCurrent / 10f));
                 spriteLerpToTran[currentSprite] = 0f;
             }
 

@@ -41,19 +41,17 @@ namespace AGameAboutMyCat
         public void UpdateBullets(float elapsed, int weaponLR, CatManager catManager)
         {
             int currentIndex = 0;
-            Vector2[] tempBullets = weapons[weaponLR].bulletsPositions;
-
-            foreach(Vector2 bullet in tempBullets) //handle movement code here
+            foreach(Vector2 bullet in weapons[weaponLR].bulletsPositions) //handle movement code here
             {   
                     if (weapons[weaponLR].bulletsAlive[currentIndex])
                     {
-                    if ((int)weapons[weaponLR].weaponType == (int)eeWeapons.SwirlGun)
+                    if (weapons[weaponLR].weaponType == (int)eeWeapons.SwirlGun)
                     { 
                         weapons[weaponLR].bulletsPositions[currentIndex].X += (15);
                         weapons[weaponLR].bulletsPositions[currentIndex].Y += ((float)Math.Sin(currentIndex)/2);
                     }
 
-                    if ((int)weapons[weaponLR].weaponType == (int)eeWeapons.HeartGun)
+                    if (weapons[weaponLR].weaponType == (int)eeWeapons.HeartGun)
                     {
                         
                         weapons[weaponLR].bulletsPositions[currentIndex].X += (0 + weapons[weaponLR].bulletSpeed) * (float)Math.Cos(currentIndex);
@@ -69,7 +67,7 @@ namespace AGameAboutMyCat
         {
             if (weaponLR == (int)eeEquipSlots.Right)
             {
-                lastShotR += (float)gameTime;
+                lastShotR += gameTime;
 
                 if (lastShotR > weapons[weaponLR].fireRate)
                 {
@@ -84,7 +82,7 @@ namespace AGameAboutMyCat
                 }
 
                 if (overheatR)
-                    overTCR += (float)gameTime;
+                    overTCR += gameTime;
 
                 if (overheatR && overTCR > 0)
                 { 
@@ -108,7 +106,7 @@ namespace AGameAboutMyCat
 
             if (weaponLR == (int)eeEquipSlots.Left)
             {
-                lastShotL += (float)gameTime;
+                lastShotL += gameTime;
                 if (lastShotL > weapons[weaponLR].fireRate)
                 {
                     canShootL = true;
@@ -123,7 +121,7 @@ namespace AGameAboutMyCat
                 }
 
                 if (overheatL)
-                    overTCL += (float)gameTime;
+                    overTCL += gameTime;
 
                 if (overheatL && overTCL > overheatWait+0.25f)
                 {
@@ -151,7 +149,7 @@ namespace AGameAboutMyCat
         {
             public static void GetStats(Weapon w)
             {
-                if ((int)w.weaponType == (int)eeWeapons.HeartGun)
+                if (w.weaponType == (int)eeWeapons.HeartGun)
                 {
                 }
             }

@@ -26,13 +26,13 @@ namespace AGameAboutMyCat
             showlowTimeWarn = false;
             numOfSections = numSections;
             courseSections = new CourseSection[numSections];
-            int num2 = 0;
+            int index = 0;
             timeLeft = _timeLimit;
             courseID = _courseID;
-            while (num2 < numSections)
+            while (index < numSections)
             {
-                courseSections[num2] = new CourseSection(num2);
-                num2++;
+                courseSections[index] = new CourseSection(index);
+                index++;
             }
 
             if (courseID == 0)
@@ -1989,27 +1989,27 @@ namespace AGameAboutMyCat
 
         public void SetStartingOffsets()
         {
-            int num = 0;
+            int index = 0;
             foreach (CourseSection t in courseSections)
             {
-                if (num > 0)
+                if (index > 0)
                 {
-                    float yCoord = CourseFormulasStatic.GetYCoord(courseSections[num - 1].waveLengh,
-                        courseSections[num - 1].amplitude, courseSections[num - 1].startingOffset,
-                        courseSections[num - 1].slopeDownBias, 1279f);
-                    float yCoord2 = CourseFormulasStatic.GetYCoord(courseSections[num].waveLengh,
-                        courseSections[num].amplitude, courseSections[num].startingOffset,
-                        courseSections[num].slopeDownBias, 0f);
+                    float yCoord = CourseFormulasStatic.GetYCoord(courseSections[index - 1].waveLengh,
+                        courseSections[index - 1].amplitude, courseSections[index - 1].startingOffset,
+                        courseSections[index - 1].slopeDownBias, 1279f);
+                    float yCoord2 = CourseFormulasStatic.GetYCoord(courseSections[index].waveLengh,
+                        courseSections[index].amplitude, courseSections[index].startingOffset,
+                        courseSections[index].slopeDownBias, 0f);
                     if (yCoord >= yCoord2)
                     {
-                        courseSections[num].startingOffset = yCoord - yCoord2;
+                        courseSections[index].startingOffset = yCoord - yCoord2;
                     }
                     if (yCoord < yCoord2)
                     {
-                        courseSections[num].startingOffset = yCoord - yCoord2;
+                        courseSections[index].startingOffset = yCoord - yCoord2;
                     }
                 }
-                num++;
+                index++;
             }
         }
 

@@ -185,11 +185,11 @@ namespace AGameAboutMyCat
             }
             if (currGamePadState.Triggers.Right > 0.05)
             {
-                inputManager.RBDown = true;
+                inputManager.RTDown = true;
             }
             if (currGamePadState.Triggers.Left > 0.05)
             {
-                inputManager.LBDown = true;
+                inputManager.LTDown = true;
             }
            
         }
@@ -703,7 +703,7 @@ namespace AGameAboutMyCat
             }
             if (gameManager.currentGameState == 11 || gameManager.currentGameState == 12)
             {
-                int ctr5 = 0;
+                int sectionIndex = 0;
                 rotate += 0.2f;
                 scrollBackX -= 2;
                 if (scrollBackX < -1280)
@@ -749,11 +749,11 @@ namespace AGameAboutMyCat
                         }
                     }
                     iceTest.X = CourseFormulasStatic.GetXCoord(countIce, (InputManagerStatic.GetFinalOffset().X) + CourseFormulasStatic.GetCourseSectionIndex() * 1280);
-                    ctr5 = CourseFormulasStatic.GetCourseSectionIndex();
-                    iceTest.Y = CourseFormulasStatic.GetYCoord(courseManager.courseSections[ctr5].waveLengh, courseManager.courseSections[ctr5].amplitude, courseManager.courseSections[ctr5].startingOffset, courseManager.courseSections[ctr5].slopeDownBias, countIce) + InputManagerStatic.GetFinalOffset().Y;
+                    sectionIndex = CourseFormulasStatic.GetCourseSectionIndex();
+                    iceTest.Y = CourseFormulasStatic.GetYCoord(courseManager.courseSections[sectionIndex].waveLengh, courseManager.courseSections[sectionIndex].amplitude, courseManager.courseSections[sectionIndex].startingOffset, courseManager.courseSections[sectionIndex].slopeDownBias, countIce) + InputManagerStatic.GetFinalOffset().Y;
                     if (physicsObject.indexCenterFound)
                     {
-                        physicsObject.YTOTAL = CourseFormulasStatic.GetYCoord(courseManager.courseSections[ctr5].waveLengh, courseManager.courseSections[ctr5].amplitude, courseManager.courseSections[ctr5].startingOffset, courseManager.courseSections[ctr5].slopeDownBias, countIce);
+                        physicsObject.YTOTAL = CourseFormulasStatic.GetYCoord(courseManager.courseSections[sectionIndex].waveLengh, courseManager.courseSections[sectionIndex].amplitude, courseManager.courseSections[sectionIndex].startingOffset, courseManager.courseSections[sectionIndex].slopeDownBias, countIce);
                         if (InputManagerStatic.globalCurrentOffset.Y != -physicsObject.YTOTAL + 360)
                         {
                             physicsObject.modOffsetY = -physicsObject.YTOTAL + 360;
@@ -780,11 +780,11 @@ namespace AGameAboutMyCat
                         }
                     }
                     iceTest.X = CourseFormulasStatic.GetXCoord(countIce2, (InputManagerStatic.GetFinalOffset().X) + 1280 + CourseFormulasStatic.GetCourseSectionIndex() * 1280);
-                    ctr5 = CourseFormulasStatic.GetCourseSectionIndex() + 1;
-                    iceTest.Y = CourseFormulasStatic.GetYCoord(courseManager.courseSections[ctr5].waveLengh, courseManager.courseSections[ctr5].amplitude, courseManager.courseSections[ctr5].startingOffset, courseManager.courseSections[ctr5].slopeDownBias, countIce2) + InputManagerStatic.GetFinalOffset().Y;
+                    sectionIndex = CourseFormulasStatic.GetCourseSectionIndex() + 1;
+                    iceTest.Y = CourseFormulasStatic.GetYCoord(courseManager.courseSections[sectionIndex].waveLengh, courseManager.courseSections[sectionIndex].amplitude, courseManager.courseSections[sectionIndex].startingOffset, courseManager.courseSections[sectionIndex].slopeDownBias, countIce2) + InputManagerStatic.GetFinalOffset().Y;
                     if (physicsObject.indexCenterFound)
                     {
-                        physicsObject.YTOTAL = CourseFormulasStatic.GetYCoord(courseManager.courseSections[ctr5].waveLengh, courseManager.courseSections[ctr5].amplitude, courseManager.courseSections[ctr5].startingOffset, courseManager.courseSections[ctr5].slopeDownBias, countIce2);
+                        physicsObject.YTOTAL = CourseFormulasStatic.GetYCoord(courseManager.courseSections[sectionIndex].waveLengh, courseManager.courseSections[sectionIndex].amplitude, courseManager.courseSections[sectionIndex].startingOffset, courseManager.courseSections[sectionIndex].slopeDownBias, countIce2);
                         if (InputManagerStatic.globalCurrentOffset.Y != -physicsObject.YTOTAL + 360)
                         {
                             physicsObject.modOffsetY = -physicsObject.YTOTAL + 360;
@@ -1526,12 +1526,12 @@ namespace AGameAboutMyCat
                 playSound = true;
                 playLandSound = false;
                 soundVolume = 0.5f;
-                int bjn = ran.Next(0, 10);
-                if (bjn > 4)
+                int landSoundRoll = ran.Next(0, 10);
+                if (landSoundRoll > 4)
                 {
                     sound2Play = 0;
                 }
-                if (bjn < 5)
+                if (landSoundRoll < 5)
                 {
                     sound2Play = 0;
                 }

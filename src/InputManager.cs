@@ -21,8 +21,8 @@ namespace AGameAboutMyCat
         public bool XPressed = false;
         public bool YPressed = false;
 
-        public bool RBDown = false;
-        public bool LBDown = false;
+        public bool RTDown = false;
+        public bool LTDown = false;
 
         public bool startPressed = false;
         // GAMEPAD STUFF
@@ -61,8 +61,8 @@ namespace AGameAboutMyCat
             XPressed = false;
             YPressed = false;
 
-            RBDown = false;
-            LBDown = false;
+            RTDown = false;
+            LTDown = false;
 
             startPressed = false;
         }

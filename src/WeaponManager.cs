@@ -90,7 +90,7 @@ namespace AGameAboutMyCat
                     overheatR = false;
                 }
 
-                if (inputManager.RBDown && canShootR && overheatR == false)
+                if (inputManager.RTDown && canShootR && overheatR == false)
                 {
                     canShootR = false;
                     overheatRAmount += 1;
@@ -130,7 +130,7 @@ namespace AGameAboutMyCat
                 }
 
 
-                if (inputManager.LBDown && canShootL && overheatL == false)
+                if (inputManager.LTDown && canShootL && overheatL == false)
                 {
                     canShootL = false;
                     overheatLAmount += 1;

@@ -18,7 +18,7 @@ namespace AGameAboutMyCat.Tests
 
         void Shoot(int frames)
         {
-            var input = new InputManager { RBDown = true, LBDown = true };
+            var input = new InputManager { RTDown = true, LTDown = true };
             for (int n = 0; n < frames; n++)
             {
                 guns.ShootWeapon(Frame, input, cat, (int)eeEquipSlots.Right);
@@ -44,7 +44,7 @@ namespace AGameAboutMyCat.Tests
         public void BeforeTheyAreEquippedEachGunMovesItsShotsByItsOwnType()
         {
             var fresh = new WeaponManager(); // left slot: the swirl gun, right slot: the heart gun
-            fresh.ShootWeapon(Frame, new InputManager { LBDown = true }, cat, (int)eeEquipSlots.Left);
+            fresh.ShootWeapon(Frame, new InputManager { LTDown = true }, cat, (int)eeEquipSlots.Left);
             Vector2 shot = fresh.weapons[(int)eeEquipSlots.Left].bulletsPositions[0];
             fresh.UpdateBullets(Frame, (int)eeEquipSlots.Left, cat);
             Assert.Equal(shot + new Vector2(15, 0), fresh.weapons[(int)eeEquipSlots.Left].bulletsPositions[0]);

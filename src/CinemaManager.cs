@@ -8,9 +8,9 @@ namespace AGameAboutMyCat
         
         public bool cinemaNow = false;
 
-        public CinemaActor actorPixelSamurai = new CinemaActor(0);
-        public CinemaActor actorMayor = new CinemaActor(1);
-        public CinemaActor actorCatDemon = new CinemaActor(2);
+        public CinemaActor actorPixelSamurai = new CinemaActor((int)eeCinemaActors.PixelSamurai);
+        public CinemaActor actorMayor = new CinemaActor((int)eeCinemaActors.Mayor);
+        public CinemaActor actorCatDemon = new CinemaActor((int)eeCinemaActors.CatDemon);
 
 
         public CinemaTimeline cinemaTimeline = new CinemaTimeline();

@@ -35,7 +35,7 @@ namespace AGameAboutMyCat
                 index++;
             }
 
-            if (courseID == 0)
+            if (courseID == (int)eeCourses.HCM1)
             {
                 int num3 = 0;
                 // 0
@@ -341,7 +341,7 @@ namespace AGameAboutMyCat
                 SetStartingOffsets();
 
             }
-            if (courseID == 1)
+            if (courseID == (int)eeCourses.HCM2)
             {
                 int num3 = 0;
                 // 0
@@ -647,7 +647,7 @@ namespace AGameAboutMyCat
                 SetStartingOffsets();
 
             }
-            if (courseID == 2)
+            if (courseID == (int)eeCourses.HCM3)
             {
                 int num3 = 0;
                 // 0
@@ -953,7 +953,7 @@ namespace AGameAboutMyCat
                 SetStartingOffsets();
 
             }
-            if (courseID == 3)
+            if (courseID == (int)eeCourses.MK1)
             {
                 int num3 = 0;
                 // 0
@@ -1259,7 +1259,7 @@ namespace AGameAboutMyCat
                 SetStartingOffsets();
 
             }
-            if (courseID == 4)
+            if (courseID == (int)eeCourses.MK2)
             {
                 int num3 = 0;
                 // 0
@@ -1565,7 +1565,7 @@ namespace AGameAboutMyCat
                 SetStartingOffsets();
 
             }
-            if (courseID == 5)
+            if (courseID == (int)eeCourses.MK3)
             {
                 int num3 = 0;
                 // 0
@@ -1874,7 +1874,7 @@ namespace AGameAboutMyCat
         public int GetMedalType(PhysicsObject po)
         {
             int result = 0;
-            if (courseID == 0)
+            if (courseID == (int)eeCourses.HCM1)
             {
                 if (po.trickPointsTotal >= CourseManagerStatic.medHCM1[0])
                 {
@@ -1889,7 +1889,7 @@ namespace AGameAboutMyCat
                     result = 1;
                 }
             }
-            if (courseID == 1)
+            if (courseID == (int)eeCourses.HCM2)
             {
                 if (po.trickPointsTotal >= CourseManagerStatic.medHCM2[0])
                 {
@@ -1904,7 +1904,7 @@ namespace AGameAboutMyCat
                     result = 1;
                 }
             }
-            if (courseID == 2)
+            if (courseID == (int)eeCourses.HCM3)
             {
                 if (po.trickPointsTotal >= CourseManagerStatic.medHCM3[0])
                 {
@@ -1919,7 +1919,7 @@ namespace AGameAboutMyCat
                     result = 1;
                 }
             }
-            if (courseID == 3)
+            if (courseID == (int)eeCourses.MK1)
             {
                 if (po.trickPointsTotal >= CourseManagerStatic.medMK1[0])
                 {
@@ -1934,7 +1934,7 @@ namespace AGameAboutMyCat
                     result = 1;
                 }
             }
-            if (courseID == 4)
+            if (courseID == (int)eeCourses.MK2)
             {
                 if (po.trickPointsTotal >= CourseManagerStatic.medMK2[0])
                 {
@@ -1950,7 +1950,7 @@ namespace AGameAboutMyCat
                 }
                 
             }
-            if (courseID == 5)
+            if (courseID == (int)eeCourses.MK3)
             {
                 if (po.trickPointsTotal >= 40000)
                 {
@@ -1970,11 +1970,11 @@ namespace AGameAboutMyCat
         }
 
         public void SetIce2Draw() {
-            if ( courseID == 0 || courseID == 1 || courseID == 2 ) {
-                CourseManagerStatic.iceToDraw = 0;
+            if ( courseID == (int)eeCourses.HCM1 || courseID == (int)eeCourses.HCM2 || courseID == (int)eeCourses.HCM3 ) {
+                CourseManagerStatic.iceToDraw = (int)eeIceToDraw.rainbow;
             }
-            if ( courseID == 3 || courseID == 4 || courseID == 5 ) {
-                CourseManagerStatic.iceToDraw = 1;
+            if ( courseID == (int)eeCourses.MK1 || courseID == (int)eeCourses.MK2 || courseID == (int)eeCourses.MK3 ) {
+                CourseManagerStatic.iceToDraw = (int)eeIceToDraw.blue;
             }
         }
 
@@ -2027,7 +2027,7 @@ namespace AGameAboutMyCat
             }
             if (timeLeft <= 0f)
             {
-                gameManager.currentGameState = 12;
+                gameManager.currentGameState = (int)eeGameStates.S_WrapUp;
             }
         }
 

@@ -6,7 +6,7 @@ namespace AGameAboutMyCat
 {
     public static class CourseManagerStatic
     {
-        public static int currentCourse = 3; // 0 , 1 , 2 are for Happy Candy Mountain; 3 , 4 , 5 are for Mount Kittimanjaro
+        public static int currentCourse = (int)eeCourses.MK1; // 0 , 1 , 2 are for Happy Candy Mountain; 3 , 4 , 5 are for Mount Kittimanjaro
 
         public static int numSections = 1280;
 

@@ -52,7 +52,7 @@ namespace AGameAboutMyCat
         Color colorTF = new Color(new Vector3(0.2f, 0.8f, 1f)), colorTB = new Color(new Vector3(0.05f, 0.15f, 0.6f));
         private SignedInGamer g = null;
         int countIce = 0, countIce2 = 0;
-        GameManager gameManager = new GameManager(0);
+        GameManager gameManager = new GameManager((int)eeGameStates.StartScreen);
         InputManager inputManager = new InputManager();
 
         private Texture2D[] texMedals = new Texture2D[3];
@@ -492,8 +492,8 @@ namespace AGameAboutMyCat
 
             spriteBatch.Begin();
 
-            if (gameManager.currentGameState == 0 || gameManager.currentGameState == 1 || gameManager.currentGameState == 9 || gameManager.currentGameState == 7
-                || gameManager.currentGameState == 8 || gameManager.currentGameState == 19  || gameManager.currentGameState == 18)
+            if (gameManager.currentGameState == (int)eeGameStates.StartScreen || gameManager.currentGameState == (int)eeGameStates.MainMenu || gameManager.currentGameState == (int)eeGameStates.CourseSelect || gameManager.currentGameState == (int)eeGameStates.Controls
+                || gameManager.currentGameState == (int)eeGameStates.HowToPlay || gameManager.currentGameState == 19  || gameManager.currentGameState == 18)
             {
                 colorP += 0.1f;
                 if (burstUP)
@@ -521,13 +521,13 @@ namespace AGameAboutMyCat
                         ,null, Color.Lerp(Color.White, Color.Red, (float)Math.Sin(i)), ((float)Math.Sin(i) + colorP / 5), new Vector2(25, 25), SpriteEffects.None, 0 );
                 
                 }
-                if (gameManager.currentGameState == 0)
+                if (gameManager.currentGameState == (int)eeGameStates.StartScreen)
                 {
                     rotate += 0.025f;
                     spriteBatch.DrawString(spriteFontBig, "   Press Start", new Vector2(511, 496), Color.Lerp(colorTB, colorTB, .9f));
                     spriteBatch.DrawString(spriteFontBig, "   Press Start", new Vector2(510, 495), Color.Lerp(Color.Pink, colorTF, Math.Abs((float)Math.Sin(rotate))*.7f + .3f));
                 }
-                if (gameManager.currentGameState == 1)
+                if (gameManager.currentGameState == (int)eeGameStates.MainMenu)
                 {
                     int index = 0;
                     rotate += 0.075f;
@@ -551,7 +551,7 @@ namespace AGameAboutMyCat
                         
                     }
                 }
-                if (gameManager.currentGameState == 9)
+                if (gameManager.currentGameState == (int)eeGameStates.CourseSelect)
                 {
                     int index = 0;
                     float yOver = 0;
@@ -603,7 +603,7 @@ namespace AGameAboutMyCat
                     }
                 }
             }
-            if (gameManager.currentGameState == 5 || gameManager.currentGameState == 17)
+            if (gameManager.currentGameState == (int)eeGameStates.LevelActive || gameManager.currentGameState == 17)
             {
                 rotate += 0.2f;
                 scrollBackX -= 2;
@@ -633,11 +633,11 @@ namespace AGameAboutMyCat
                     spriteBatch.Draw(texBack, new Rectangle(scrollBackX2 + 1280, 0, 1280, 720), null, cback, 0, Vector2.Zero, SpriteEffects.FlipVertically, 0);
 
                 }
-                if (GameManagerStatic.back2Draw == 1 && gameManager.currentGameState == 5)
+                if (GameManagerStatic.back2Draw == 1 && gameManager.currentGameState == (int)eeGameStates.LevelActive)
                 {
                     spriteBatch.Draw(texBack, new Rectangle(0, 0, 1280, 720), Color.Black);
                 }
-                if (gameManager.currentGameState == 5)
+                if (gameManager.currentGameState == (int)eeGameStates.LevelActive)
                 {
                     int i = 0, ctToy2DrawToyWH = 110, ctToy2DrawToyWH2 = 75;
                     if (GameManagerStatic.toy2Draw == 1)
@@ -701,7 +701,7 @@ namespace AGameAboutMyCat
                     spriteBatch.DrawString(spriteFontBig, "B - Back", new Vector2(950, 585), Color.LightBlue);
                 }
             }
-            if (gameManager.currentGameState == 11 || gameManager.currentGameState == 12)
+            if (gameManager.currentGameState == (int)eeGameStates.S_SledActive || gameManager.currentGameState == (int)eeGameStates.S_WrapUp)
             {
                 int sectionIndex = 0;
                 rotate += 0.2f;
@@ -794,11 +794,11 @@ namespace AGameAboutMyCat
                     }
                     countIce2++;
                 }
-                if (physicsObject.state == 0)
+                if (physicsObject.state == (int)eePOStates.OnGround)
                 {
                     InputManagerStatic.globalCurrentOffset.Y = physicsObject.modOffsetY;
                 }
-                if (physicsObject.state == 1 && !gameManager.isPaused && gameManager.currentGameState != 12)
+                if (physicsObject.state == (int)eePOStates.InAir && !gameManager.isPaused && gameManager.currentGameState != (int)eeGameStates.S_WrapUp)
                 {
                     if (physicsObject.capLaunchHeight)
                     {
@@ -819,7 +819,7 @@ namespace AGameAboutMyCat
                         if (InputManagerStatic.globalCurrentOffset.Y <= physicsObject.modOffsetY)
                         {
                             InputManagerStatic.globalCurrentOffset.Y = physicsObject.modOffsetY;
-                            physicsObject.state = 0;
+                            physicsObject.state = (int)eePOStates.OnGround;
                             physicsObject.totalAirTime += physicsObject.currentAirTime;
                             if (physicsObject.currentAirTime > .05f)
                             {
@@ -901,37 +901,37 @@ namespace AGameAboutMyCat
                 spriteBatch.Draw(texSnow, new Vector2(snowIncFB + 1280, snowIncUD - 720), Color.White);
                 spriteBatch.Draw(texSnow, new Vector2(snowIncFB + 1280, snowIncUD + 720), Color.White);
                 int medalg = 0,medals= 0, medalb = 0;
-                if (courseManager.courseID == 0)
+                if (courseManager.courseID == (int)eeCourses.HCM1)
                 {
                     medalg = CourseManagerStatic.medHCM1[2];
                     medals = CourseManagerStatic.medHCM1[1];
                     medalb = CourseManagerStatic.medHCM1[0];
                 }
-                if (courseManager.courseID == 1)
+                if (courseManager.courseID == (int)eeCourses.HCM2)
                 {
                     medalg = CourseManagerStatic.medHCM2[2];
                     medals = CourseManagerStatic.medHCM2[1];
                     medalb = CourseManagerStatic.medHCM2[0];
                 }
-                if (courseManager.courseID == 2)
+                if (courseManager.courseID == (int)eeCourses.HCM3)
                 {
                     medalg = CourseManagerStatic.medHCM3[2];
                     medals = CourseManagerStatic.medHCM3[1];
                     medalb = CourseManagerStatic.medHCM3[0];
                 }
-                if (courseManager.courseID == 3)
+                if (courseManager.courseID == (int)eeCourses.MK1)
                 {
                     medalg = CourseManagerStatic.medMK1[2];
                     medals = CourseManagerStatic.medMK1[1];
                     medalb = CourseManagerStatic.medMK1[0];
                 }
-                if (courseManager.courseID == 4)
+                if (courseManager.courseID == (int)eeCourses.MK2)
                 {
                     medalg = CourseManagerStatic.medMK2[2];
                     medals = CourseManagerStatic.medMK2[1];
                     medalb = CourseManagerStatic.medMK2[0];
                 }
-                if (courseManager.courseID == 5)
+                if (courseManager.courseID == (int)eeCourses.MK3)
                 {
                     medalg = CourseManagerStatic.medMK3[2];
                     medals = CourseManagerStatic.medMK3[1];
@@ -990,7 +990,7 @@ namespace AGameAboutMyCat
 
                 
             }
-            if (gameManager.currentGameState == 16)
+            if (gameManager.currentGameState == (int)eeGameStates.SaveLoadError)
             {
                 spriteBatch.DrawString(spriteFontBig, "A Save/Load Error Has Occured.", new Vector2(400, 200), Color.LightGreen);
                 spriteBatch.DrawString(spriteFontBig, "Press 'A' to continue.", new Vector2(430, 230), Color.LightGreen);
@@ -1002,7 +1002,7 @@ namespace AGameAboutMyCat
                 spriteBatch.DrawString(spriteFontBig, "Start - Continue,   X - Back to Main Menu", new Vector2(300, 251), Color.Blue);
                 spriteBatch.DrawString(spriteFontBig, "Start - Continue,   X - Back to Main Menu", new Vector2(300, 250), Color.LightBlue);
             }
-            if (gameManager.currentGameState == 12)
+            if (gameManager.currentGameState == (int)eeGameStates.S_WrapUp)
             {
                 Vector2 origin = new Vector2(0, 0);
                 spriteBatch.Draw(texBack, origin, clrWrapUp);
@@ -1015,7 +1015,7 @@ namespace AGameAboutMyCat
                 spriteBatch.DrawString(spriteFontBig, "A -  Retry , B - Back To Main Menu", new Vector2(330, 430), Color.LightBlue);
             }
 
-            if (gameManager.currentGameState == 7)
+            if (gameManager.currentGameState == (int)eeGameStates.Controls)
             {
                 int ctrCntrlSnt = 0, spntCtrlSnt = 30;
                 int cntrlLeftIndex = 500;
@@ -1072,7 +1072,7 @@ namespace AGameAboutMyCat
                 spriteBatch.DrawString(spriteFontBig, ("Press A to Continue"), new Vector2(cntrlLeftIndex, cntrlTopIndex + spntCtrlSnt * ctrCntrlSnt), Color.LightBlue);
             }
 
-            if (gameManager.currentGameState == 8)
+            if (gameManager.currentGameState == (int)eeGameStates.HowToPlay)
             {
                 int ctrAbtTxt = 0, spacingAbtTxt = 50;
                 int centerTextLeft = 165;
@@ -1097,7 +1097,7 @@ namespace AGameAboutMyCat
                 spriteBatch.DrawString(spriteFontBig, ("                         Press A to Continue"), new Vector2(centerTextLeft, (centerTextTop + spacingAbtTxt * ctrAbtTxt) + 1), Color.Blue);
                 spriteBatch.DrawString(spriteFontBig, ("                         Press A to Continue"), new Vector2(centerTextLeft, centerTextTop + spacingAbtTxt * ctrAbtTxt), Color.LightBlue);
             }
-            if (gameManager.currentGameState == 11 && physicsObject.trickDisplayTimeC <= physicsObject.trickDisplayTimeL)
+            if (gameManager.currentGameState == (int)eeGameStates.S_SledActive && physicsObject.trickDisplayTimeC <= physicsObject.trickDisplayTimeL)
             {
                 spriteBatch.DrawString(spriteFontBig, physicsObject.displayTricks, new Vector2(465 - physicsObject.displayTOff + 1, 500 + 1), Color.Lerp(Color.Black, Color.DarkGray, .5f));
                 spriteBatch.DrawString(spriteFontBig, physicsObject.displayTricks, new Vector2(465 - physicsObject.displayTOff - 1, 500 - 1), Color.Lerp(Color.Black, Color.DarkGray, .5f));
@@ -1137,7 +1137,7 @@ namespace AGameAboutMyCat
                 spriteBatch.DrawString(spriteFontBig, menuManager.txtAboutMyCat, new Vector2(129, 72 + GameManagerStatic.aboutMyCatUD + 1), Color.Blue);
                 spriteBatch.DrawString(spriteFontBig, menuManager.txtAboutMyCat, new Vector2(128, 72 + GameManagerStatic.aboutMyCatUD), Color.LightBlue);
             }
-            if (gameManager.currentGameState == 9 || gameManager.currentGameState == 18
+            if (gameManager.currentGameState == (int)eeGameStates.CourseSelect || gameManager.currentGameState == 18
                  || gameManager.currentGameState == 17)
             {
                 if (gameManager.currentGameState != 18)
@@ -1303,22 +1303,22 @@ namespace AGameAboutMyCat
             if (GamePad.GetState(PlayerIndex.One).Buttons.Start == ButtonState.Pressed)
             {
                 currentPlayerIndex = PlayerIndex.One;
-                gameManager.currentGameState = 1;
+                gameManager.currentGameState = (int)eeGameStates.MainMenu;
             }
             if (GamePad.GetState(PlayerIndex.Two).Buttons.Start == ButtonState.Pressed)
             {
                 currentPlayerIndex = PlayerIndex.Two;
-                gameManager.currentGameState = 1;
+                gameManager.currentGameState = (int)eeGameStates.MainMenu;
             }
             if (GamePad.GetState(PlayerIndex.Three).Buttons.Start == ButtonState.Pressed)
             {
                 currentPlayerIndex = PlayerIndex.Three;
-                gameManager.currentGameState = 1;
+                gameManager.currentGameState = (int)eeGameStates.MainMenu;
             }
             if (GamePad.GetState(PlayerIndex.Four).Buttons.Start == ButtonState.Pressed)
             {
                 currentPlayerIndex = PlayerIndex.Four;
-                gameManager.currentGameState = 1;
+                gameManager.currentGameState = (int)eeGameStates.MainMenu;
             }
             g = Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers[currentPlayerIndex];
         }
@@ -1345,7 +1345,7 @@ namespace AGameAboutMyCat
             
             CaptureGamepadInput(elapsedTime);
             if (inputManager.APressed && soundDeleyCurrent > soundDelayLimit &&
-                gameManager.currentGameState != 5 && gameManager.currentGameState != 11 && gameManager.currentGameState != 17  && gameManager.currentGameState != 18)
+                gameManager.currentGameState != (int)eeGameStates.LevelActive && gameManager.currentGameState != (int)eeGameStates.S_SledActive && gameManager.currentGameState != 17  && gameManager.currentGameState != 18)
             {
                 playSound = true;
                 soundVolume = 0.75f;
@@ -1377,7 +1377,7 @@ namespace AGameAboutMyCat
                 }
 
             }
-            if (gameManager.currentGameState == 0)
+            if (gameManager.currentGameState == (int)eeGameStates.StartScreen)
             {
                 SetPlayerIndex();
                 if (GamePad.GetState(currentPlayerIndex).Buttons.Start == ButtonState.Pressed)
@@ -1411,45 +1411,45 @@ namespace AGameAboutMyCat
             }
             catch
             {
-                gameManager.currentGameState = 16;
+                gameManager.currentGameState = (int)eeGameStates.SaveLoadError;
             }
             
-            if (gameManager.currentGameState == 4)
+            if (gameManager.currentGameState == (int)eeGameStates.PrepareLevel)
             {
-                gameManager.currentGameState = 5;
-                weaponManager.equipWeapon(0, 1);
-                weaponManager.equipWeapon(1, 0);
+                gameManager.currentGameState = (int)eeGameStates.LevelActive;
+                weaponManager.equipWeapon((int)eeWeapons.HeartGun, (int)eeEquipSlots.Left);
+                weaponManager.equipWeapon((int)eeWeapons.SwirlGun, (int)eeEquipSlots.Right);
                 enemyManager.Reset();
             }
-            if (gameManager.currentGameState == 5)
+            if (gameManager.currentGameState == (int)eeGameStates.LevelActive)
             {
 
                 UpdateCatMovement();
                 catManager.CatBlur(elapsedTime);
 
-                weaponManager.UpdateBullets(elapsedTime, 0, catManager);
-                weaponManager.UpdateBullets(elapsedTime, 1, catManager);
-                weaponManager.ShootWeapon(elapsedTime, inputManager, catManager, 0);
-                weaponManager.ShootWeapon(elapsedTime, inputManager, catManager, 1);
+                weaponManager.UpdateBullets(elapsedTime, (int)eeEquipSlots.Right, catManager);
+                weaponManager.UpdateBullets(elapsedTime, (int)eeEquipSlots.Left, catManager);
+                weaponManager.ShootWeapon(elapsedTime, inputManager, catManager, (int)eeEquipSlots.Right);
+                weaponManager.ShootWeapon(elapsedTime, inputManager, catManager, (int)eeEquipSlots.Left);
 
                 enemyManager.UpdateEnemies(elapsedTime, catManager);
 
                 UpdateCannonMovement();
             }
-            if (gameManager.currentGameState == 10)
+            if (gameManager.currentGameState == (int)eeGameStates.S_PrepareSled)
             {
                 InputManagerStatic.globalCurrentOffset = new Vector2(0, 225);
                 physicsObject = new PhysicsObject(0, 25f);
                 physicsObject.rotFreeze = true;
                 GameManagerStatic.currentFrameWait = 0;
-                gameManager.currentGameState = 11;
+                gameManager.currentGameState = (int)eeGameStates.S_SledActive;
                 courseManager = new CourseManager(100, CourseManagerStatic.currentCourse, 120);
                 SoundManagerStatic.playSongNow = true;
-                if (courseManager.courseID == 0 || courseManager.courseID == 1 || courseManager.courseID == 2)
+                if (courseManager.courseID == (int)eeCourses.HCM1 || courseManager.courseID == (int)eeCourses.HCM2 || courseManager.courseID == (int)eeCourses.HCM3)
                 {
                     SoundManagerStatic.song2Play = 2;
                 }
-                if (courseManager.courseID == 3 || courseManager.courseID == 4 || courseManager.courseID == 5)
+                if (courseManager.courseID == (int)eeCourses.MK1 || courseManager.courseID == (int)eeCourses.MK2 || courseManager.courseID == (int)eeCourses.MK3)
                 {
                     SoundManagerStatic.song2Play = 1;
                 }
@@ -1458,7 +1458,7 @@ namespace AGameAboutMyCat
                 
 
             }
-            if (gameManager.currentGameState == 11 && gameManager.isPaused == false)
+            if (gameManager.currentGameState == (int)eeGameStates.S_SledActive && gameManager.isPaused == false)
             {
                 physicsObject.lastFrameState = physicsObject.state;
                 UpdateCatMovement();
@@ -1479,7 +1479,7 @@ namespace AGameAboutMyCat
                 }
             }
 
-            if (gameManager.currentGameState == 12)
+            if (gameManager.currentGameState == (int)eeGameStates.S_WrapUp)
             {
                 courseManager.UpdateWrapUp(physicsObject);
                 if (courseManager.timeLeft < 0)
@@ -1513,11 +1513,11 @@ namespace AGameAboutMyCat
             }
             physicsObject.framesInAir += 1;
             physicsObject.framesOnGround += 1;
-            if (physicsObject.state == 0)
+            if (physicsObject.state == (int)eePOStates.OnGround)
             {
                 physicsObject.framesInAir = 0;
             }
-            if (physicsObject.state == 1)
+            if (physicsObject.state == (int)eePOStates.InAir)
             {
                 physicsObject.framesOnGround = 0;
             }
@@ -1609,7 +1609,7 @@ namespace AGameAboutMyCat
 
         private void UpdateGlobalOffset()
         {
-            if (physicsObject.state == 1)
+            if (physicsObject.state == (int)eePOStates.InAir)
             {
                 physicsObject.rotMod += currGamePadState.ThumbSticks.Left.X/8;
                 if (currGamePadState.ThumbSticks.Left.X > 0.05f)
@@ -1622,7 +1622,7 @@ namespace AGameAboutMyCat
                 }
                 
             }
-            if (physicsObject.state == 0)
+            if (physicsObject.state == (int)eePOStates.OnGround)
             {
                 if (currGamePadState.ThumbSticks.Left.X < 0 && physicsObject.rotMod > -physicsObject.rotLimit)
                 {

@@ -47,7 +47,7 @@ namespace AGameAboutMyCat{
         
         public void Update(GameManager gameManager, InputManager inputManager)
         {
-            if (gameManager.currentGameState == 11 && inputManager.startPressed == true && gameManager.isPaused == false)
+            if (gameManager.currentGameState == (int)eeGameStates.S_SledActive && inputManager.startPressed == true && gameManager.isPaused == false)
             {
                 inputManager.startPressed = false;
                 gameManager.isPaused = true;
@@ -58,7 +58,7 @@ namespace AGameAboutMyCat{
                 if (inputManager.XPressed == true)
                 {
                     inputManager.XPressed = false;
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                     gameManager.isPaused = false;
                     currentSelection = 0;
                     SoundManagerStatic.playSongNow = true;
@@ -74,7 +74,7 @@ namespace AGameAboutMyCat{
             }
 
 
-            if (gameManager.currentGameState == 1)
+            if (gameManager.currentGameState == (int)eeGameStates.MainMenu)
             {
                 if (inputManager.upPressed == true)
                     currentSelection -= 1;
@@ -84,16 +84,16 @@ namespace AGameAboutMyCat{
 
                 MenuLRCycle(txtMainMenu.Length);
 
-                if (currentSelection == 0 && inputManager.APressed == true)
+                if (currentSelection == (int)eeMenuMain.Litter_Box_Sledding && inputManager.APressed == true)
                 {
                     if (GameManagerStatic.showControlsOnce == true)
                     {
-                        gameManager.currentGameState = 7;
+                        gameManager.currentGameState = (int)eeGameStates.Controls;
                         
                     }
                     if (GameManagerStatic.showControlsOnce == false)
                     {
-                        gameManager.currentGameState = 9;
+                        gameManager.currentGameState = (int)eeGameStates.CourseSelect;
                     }
 
                     inputManager.APressed = false;
@@ -101,26 +101,26 @@ namespace AGameAboutMyCat{
 
 
 
-                if (currentSelection == 1 && inputManager.APressed == true)
+                if (currentSelection == (int)eeMenuMain.Laser_Pointer_Cat_Toy && inputManager.APressed == true)
                 {
                     gameManager.currentGameState = 19;
                     inputManager.APressed = false;
                 }
 
-                if (currentSelection == 2 && inputManager.APressed == true)
+                if (currentSelection == (int)eeMenuMain.Photos_of_My_Cat && inputManager.APressed == true)
                 {
                     gameManager.currentGameState = 17;
                     inputManager.APressed = false;
                 }
 
 
-                if (currentSelection == 3 && inputManager.APressed == true)
+                if (currentSelection == (int)eeMenuMain.About_My_Cat && inputManager.APressed == true)
                 {
                     gameManager.currentGameState = 18;
                     inputManager.APressed = false;
                 }
 
-                if (currentSelection == 4 && inputManager.APressed == true)
+                if (currentSelection == (int)eeMenuMain.Exit && inputManager.APressed == true)
                 {
                     gameManager.exitGame = true;
                     inputManager.APressed = false;
@@ -128,17 +128,17 @@ namespace AGameAboutMyCat{
             }
 
 
-            if (gameManager.currentGameState == 12)
+            if (gameManager.currentGameState == (int)eeGameStates.S_WrapUp)
             {
                 if (inputManager.APressed == true)
                 {
-                    gameManager.currentGameState = 10;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled;
                     inputManager.APressed = false;
                 }
 
                 if (inputManager.BPressed == true)
                 {
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                     inputManager.BPressed = false;
                     SoundManagerStatic.playSongNow = true;
                     SoundManagerStatic.song2Play = 0;
@@ -146,18 +146,18 @@ namespace AGameAboutMyCat{
                 }
             }
 
-            if (gameManager.currentGameState == 16)
+            if (gameManager.currentGameState == (int)eeGameStates.SaveLoadError)
             {
                 if (inputManager.APressed == true)
                 {
                     inputManager.APressed = false;
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                     GameManagerStatic.savingEnabled = false;
                 }
             }
            
 
-            if (gameManager.currentGameState == 9)
+            if (gameManager.currentGameState == (int)eeGameStates.CourseSelect)
             {
                 if (inputManager.upPressed == true)
                 {
@@ -171,44 +171,44 @@ namespace AGameAboutMyCat{
 
                 if (currentSelection == 0 && inputManager.APressed == true)
                 {
-                    gameManager.currentGameState = 7;
+                    gameManager.currentGameState = (int)eeGameStates.Controls;
                     
                 }
 
                 if (currentSelection == 1 && inputManager.APressed == true)
                 {
-                    CourseManagerStatic.currentCourse = 0;
-                    gameManager.currentGameState = 10; //Happy Candy Mountain - 1
+                    CourseManagerStatic.currentCourse = (int)eeCourses.HCM1;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled; //Happy Candy Mountain - 1
                 }
 
                 if (currentSelection == 2 && inputManager.APressed == true &&  GameManagerStatic.isTrial == false)
                 {
-                    CourseManagerStatic.currentCourse = 1;
-                    gameManager.currentGameState = 10; //Happy Candy Mountain - 2
+                    CourseManagerStatic.currentCourse = (int)eeCourses.HCM2;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled; //Happy Candy Mountain - 2
                 }
 
                 if (currentSelection == 3 && inputManager.APressed == true && GameManagerStatic.isTrial == false)
                 {
-                    CourseManagerStatic.currentCourse = 2;
-                    gameManager.currentGameState = 10; //Happy Candy Mountain - 3
+                    CourseManagerStatic.currentCourse = (int)eeCourses.HCM3;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled; //Happy Candy Mountain - 3
                 }
 
                 if (currentSelection == 4 && inputManager.APressed == true)
                 {
-                    CourseManagerStatic.currentCourse = 3;
-                    gameManager.currentGameState = 10; //Mount Kittimanjaro - 1
+                    CourseManagerStatic.currentCourse = (int)eeCourses.MK1;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled; //Mount Kittimanjaro - 1
                 }
 
                 if (currentSelection == 5 && inputManager.APressed == true && GameManagerStatic.isTrial == false)
                 {
-                    CourseManagerStatic.currentCourse = 4;
-                    gameManager.currentGameState = 10; //Mount Kittimanjaro - 2
+                    CourseManagerStatic.currentCourse = (int)eeCourses.MK2;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled; //Mount Kittimanjaro - 2
                 }
 
                 if (currentSelection == 6 && inputManager.APressed == true && GameManagerStatic.isTrial == false)
                 {
-                    CourseManagerStatic.currentCourse = 5;
-                    gameManager.currentGameState = 10; //Mount Kittimanjaro - 3
+                    CourseManagerStatic.currentCourse = (int)eeCourses.MK3;
+                    gameManager.currentGameState = (int)eeGameStates.S_PrepareSled; //Mount Kittimanjaro - 3
                 }
 
                 inputManager.APressed = false;
@@ -217,7 +217,7 @@ namespace AGameAboutMyCat{
                 {
                     currentSelection = 0;
                     inputManager.BPressed = false;
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                 }
 
             }
@@ -253,7 +253,7 @@ namespace AGameAboutMyCat{
                 {
                     inputManager.BPressed = false;
                     GameManagerStatic.currentPhoto = 0;
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                 }
 
             }
@@ -262,7 +262,7 @@ namespace AGameAboutMyCat{
             {
                 if (inputManager.BPressed == true)
                 {
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                     GameManagerStatic.aboutMyCatUD = 0;
                 }
             }
@@ -272,32 +272,32 @@ namespace AGameAboutMyCat{
                 if (inputManager.APressed == true)
                 {
                     inputManager.APressed = false;
-                    gameManager.currentGameState = 4;
+                    gameManager.currentGameState = (int)eeGameStates.PrepareLevel;
                 }
             }
             
 
-            if (gameManager.currentGameState == 7)
+            if (gameManager.currentGameState == (int)eeGameStates.Controls)
             {
                 if (inputManager.APressed == true)
                 {
-                    gameManager.currentGameState = 8;
+                    gameManager.currentGameState = (int)eeGameStates.HowToPlay;
                     inputManager.APressed = false;
                 }
             }
 
-            if (gameManager.currentGameState == 8)
+            if (gameManager.currentGameState == (int)eeGameStates.HowToPlay)
             {
                 if (inputManager.APressed == true)
                 {
                     if (GameManagerStatic.showControlsOnce == false)
                     {
-                        gameManager.currentGameState = 9;
+                        gameManager.currentGameState = (int)eeGameStates.CourseSelect;
                     }
                     if (GameManagerStatic.showControlsOnce == true)
                     {
-                        gameManager.currentGameState = 10;
-                        CourseManagerStatic.currentCourse = 3;
+                        gameManager.currentGameState = (int)eeGameStates.S_PrepareSled;
+                        CourseManagerStatic.currentCourse = (int)eeCourses.MK1;
                         GameManagerStatic.showControlsOnce = false;
                     }
 
@@ -306,12 +306,12 @@ namespace AGameAboutMyCat{
             }
 
 
-            if (gameManager.currentGameState == 5)
+            if (gameManager.currentGameState == (int)eeGameStates.LevelActive)
             {
                 if (inputManager.BPressed == true)
                 {
                     inputManager.BPressed = false;
-                    gameManager.currentGameState = 1;
+                    gameManager.currentGameState = (int)eeGameStates.MainMenu;
                 }
             }
    

@@ -312,7 +312,7 @@ namespace AGameAboutMyCat
             
 
             //SEGMENT - ON GROUND
-            if (state == 0)
+            if (state == (int)eePOStates.OnGround)
             {
                 timeSinceLastJumped += elapsed;
 
@@ -381,7 +381,7 @@ namespace AGameAboutMyCat
                 //IF verticalFactor > weight
                 if (verticalFactor > weight  && jumpNow)
                 {
-                    state = 1;
+                    state = (int)eePOStates.InAir;
                     capLaunchHeight = true;
 
            
@@ -399,7 +399,7 @@ namespace AGameAboutMyCat
 
 
             //SEGMENT - IN AIR
-            if (state == 1)
+            if (state == (int)eePOStates.InAir)
             {
                 //AIR TIMER
 
@@ -468,7 +468,7 @@ namespace AGameAboutMyCat
 
         public void UpdatePixelEffect(float gameTime)
         {
-            if ((state == 0) || (lastFrameState == 0))
+            if ((state == (int)eePOStates.OnGround) || (lastFrameState == (int)eePOStates.OnGround))
             {
                 spriteLocations[currentSprite] = new Vector2(-30 + ran.Next(0, 25), 40 + ran.Next(0, 10));
 
@@ -552,7 +552,7 @@ namespace AGameAboutMyCat
         public bool indexCenterFound = false;
         
         //STATE
-        public int state = 0;
+        public int state = (int)eePOStates.OnGround;
 
         //JUMPING
         public float jumpPower = 30f;
@@ -615,7 +615,7 @@ namespace AGameAboutMyCat
 
         public int framesOnGround = 0;
 
-        public int lastFrameState = 0;
+        public int lastFrameState = (int)eePOStates.OnGround;
 
         public float jumpHeight = 0f;
 

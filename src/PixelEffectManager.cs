@@ -26,14 +26,14 @@ namespace AGameAboutMyCat
 
                 foreach (PixelEffect value in pixelEffectHit)
                 {
-                    pixelEffectHit[indexHit] = new PixelEffect(0);
+                    pixelEffectHit[indexHit] = new PixelEffect((int)eePixelEffectTypes.Hit);
                     indexHit += 1;
                 }
                 int indexKill = 0;
 
                 foreach (PixelEffect value in pixelEffectKill)
                 {
-                    pixelEffectKill[indexKill] = new PixelEffect(1);
+                    pixelEffectKill[indexKill] = new PixelEffect((int)eePixelEffectTypes.Kill);
                     indexKill += 1;
                 }
             }

@@ -159,7 +159,7 @@ namespace AGameAboutMyCat
         {
             public static void GetStats(PixelEffect p, int effectType)
             {
-                if (effectType == 0)
+                if (effectType == (int)eePixelEffectTypes.Hit)
                 {
                     p.numPixels = 10;
                     p.origin = Vector2.Zero;
@@ -171,7 +171,7 @@ namespace AGameAboutMyCat
                     p.radius = 35;
                     p.alive = false;
                 }
-                else if (effectType == 1)
+                else if (effectType == (int)eePixelEffectTypes.Kill)
                 {
                     p.numPixels = 20;
                     p.origin = Vector2.Zero;

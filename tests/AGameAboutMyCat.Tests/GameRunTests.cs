@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AGameAboutMyCat.Tests
 {
-    // Jobs that live in Game1 and read the pad: the built game under Xvfb, played through the gamepad stand-in.
+    // What lives in Game1 and reads the pad: the built game under Xvfb, played through the gamepad stand-in.
     public class GameRunTests
     {
         [Fact]
